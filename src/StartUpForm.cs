@@ -219,7 +219,27 @@ namespace ModLauncher
                 Directory.CreateDirectory(m_strOriginBaseDirectory);
             }
 
-            // Rewrites mods\data.xml to describe the base game. Only elements two levels below the
+            Titles tOriginTitles = new Titles();
+            tOriginTitles.english = "The Guild 2 - Renaissance";
+            tOriginTitles.german = "Die Gilde 2 - Renaissance";
+            tOriginTitles.french = "La Corporation 2 - Renaissance";
+            writeGameState("4.2", "AlviZa", ".\\mods", tOriginTitles);
+
+            // Reload so the label shows the rewritten data.xml.
+            fillInformation();
+
+            this.lblGameState.Text = "Current Game State: " + m_miInformation.Title.english + " " + m_miInformation.Version;
+            IFadingMessageBox fMessage = new FadingMessageBox();
+            fMessage.ShowAndFade("Reset applied", "Info", 1, FadingMessageBox.FadingMessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// Rewrites mods\data.xml to describe the given state: the base game after a reset, or
+        /// the mod that the manage screen applied.
+        /// </summary>
+        internal static void writeGameState(String strVersion, String strAuthor, String strLocation, Titles tTitles)
+        {
+            // Only elements two levels below the
             // root are touched. Missing elements are not added, and title attributes other than
             // english, german and french are kept.
             XmlDocument xmlBuildDocument = new XmlDocument();
@@ -232,15 +252,15 @@ namespace ModLauncher
                 {
                     if(oNodeChild.Name == "version")
                     {
-                        oNodeChild.InnerText = "4.2";
+                        oNodeChild.InnerText = strVersion;
                     }
                     else if(oNodeChild.Name == "author")
                     {
-                        oNodeChild.InnerText = "AlviZa";
+                        oNodeChild.InnerText = strAuthor;
                     }
                     else if(oNodeChild.Name == "location")
                     {
-                        oNodeChild.InnerText = ".\\mods";
+                        oNodeChild.InnerText = strLocation;
                     }
                     else if(oNodeChild.Name == "title")
                     {
@@ -248,28 +268,21 @@ namespace ModLauncher
                         {
                             if(attribute.Name == "english")
                             {
-                                attribute.Value = "The Guild 2 - Renaissance";
+                                attribute.Value = tTitles.english;
                             }
                             else if(attribute.Name == "german")
                             {
-                                attribute.Value = "Die Gilde 2 - Renaissance";
+                                attribute.Value = tTitles.german;
                             }
                             else if(attribute.Name == "french")
                             {
-                                attribute.Value = "La Corporation 2 - Renaissance";
+                                attribute.Value = tTitles.french;
                             }
                         }
                     }
                 }
             }
             xmlBuildDocument.Save(m_strOriginDataXMLLocation);
-
-            // Reload so the label shows the rewritten data.xml.
-            fillInformation();
-
-            this.lblGameState.Text = "Current Game State: " + m_miInformation.Title.english + " " + m_miInformation.Version;
-            IFadingMessageBox fMessage = new FadingMessageBox();
-            fMessage.ShowAndFade("Reset applied", "Info", 1, FadingMessageBox.FadingMessageBoxIcon.Information);
         }
 
         /// <summary>
@@ -427,11 +440,15 @@ namespace ModLauncher
 
         private void pbManage_Click(object sender, EventArgs e)
         {
-            // ShowDialog blocks until Form1 closes. This handler does not show the start form
-            // again afterwards.
+            // ShowDialog blocks until Form1 closes. Back returns here, and the start form shows
+            // again with the state that mods\data.xml now describes.
             this.Hide();
             Form1 form = new Form1();
+            form.Language = m_strLanguage;
             form.ShowDialog();            
+            fillInformation();
+            this.lblGameState.Text = "Current Game State: " + m_miInformation.Title.english + " " + m_miInformation.Version;
+            this.Show();
         }
 
         private void pbStartGame_Click(object sender, EventArgs e)
