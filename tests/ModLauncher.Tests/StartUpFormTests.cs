@@ -1,0 +1,135 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ModLauncher.Tests
+{
+    public class StartUpFormTests
+    {
+        [Fact]
+        public void StartShowsTheGameStateFromDataXml()
+        {
+            using (new GameFolder())
+            {
+                Ui.Run(() =>
+                {
+                    StartUpForm form = new StartUpForm();
+                    form.Show();
+                    Assert.True(form.Visible);
+                    Assert.Equal("Current Game State: The Guild 2 - Renaissance 4.2", Ui.Label(form, "lblGameState"));
+                    form.Close();
+                });
+                Assert.Null(Notices.Title);
+            }
+        }
+
+        [Fact]
+        public void StartWithoutARequiredFileShowsAnErrorAndCloses()
+        {
+            using (GameFolder game = new GameFolder())
+            {
+                File.Delete(game["Textures\\Hud\\SetGame1.tga"]);
+                assertStartCloses();
+            }
+        }
+
+        [Theory]
+        [InlineData("author")]
+        [InlineData("version")]
+        [InlineData("title")]
+        [InlineData("location")]
+        public void StartWithDataXmlShortOfAnElementShowsAnErrorAndCloses(string strElement)
+        {
+            using (GameFolder game = new GameFolder())
+            {
+                string strDataXml = game["mods\\data.xml"];
+                string[] astrLines = File.ReadAllLines(strDataXml);
+                File.WriteAllLines(strDataXml, Array.FindAll(astrLines, s => !s.Contains("<" + strElement)));
+                assertStartCloses();
+            }
+        }
+
+        [Theory]
+        [InlineData("Language = german", "german", null)]
+        [InlineData("Language = french", "french", null)]
+        [InlineData("Language = none", "english", "Warning")]
+        public void StartReadsTheLanguageFromConfigIni(string strConfigLine, string strLanguage, string strNotice)
+        {
+            using (GameFolder game = new GameFolder())
+            {
+                File.WriteAllText(game["config.ini"], strConfigLine + "\n");
+                Ui.Run(() =>
+                {
+                    StartUpForm form = new StartUpForm();
+                    form.Show();
+                    Assert.True(form.Visible);
+                    Assert.Equal(strLanguage, typeof(StartUpForm).GetField("m_strLanguage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
+                    form.Close();
+                });
+                Assert.Equal(strNotice, Notices.Title);
+            }
+        }
+
+        [Fact]
+        public void HoverShowsTheOverImageAndLeaveTheStdImage()
+        {
+            Color colourStd = Properties.Resources.btnManage_std.GetPixel(0, 0);
+            Color colourOver = Properties.Resources.btnManage_over.GetPixel(0, 0);
+            Assert.NotEqual(colourStd, colourOver);
+            using (new GameFolder())
+            {
+                Ui.Run(() =>
+                {
+                    Form[] aForms = { new StartUpForm(), new Form1() };
+                    foreach (Form form in aForms)
+                    {
+                        foreach (Control control in form.Controls)
+                        {
+                            PictureBox pbButton = control as PictureBox;
+                            if (pbButton == null || pbButton.Size.Height != 46)
+                                continue;
+                            Ui.Raise(form, pbButton.Name, "MouseHover");
+                            Assert.Equal(colourOver, ((Bitmap)pbButton.Image).GetPixel(0, 0));
+                            Ui.Raise(form, pbButton.Name, "MouseLeave");
+                            Assert.Equal(colourStd, ((Bitmap)pbButton.Image).GetPixel(0, 0));
+                        }
+                        form.Dispose();
+                    }
+                });
+            }
+        }
+
+        [Theory]
+        [InlineData("pbManual", "mods\\manual.html")]
+        [InlineData("pbCredits", "mods\\credits.html")]
+        public void ManualAndCreditsShowAnErrorWhenTheFileIsMissing(string strButton, string strFile)
+        {
+            using (GameFolder game = new GameFolder())
+            {
+                File.Delete(game[strFile]);
+                Ui.Run(() =>
+                {
+                    StartUpForm form = new StartUpForm();
+                    form.Show();
+                    Ui.Raise(form, strButton, "Click");
+                    form.Close();
+                });
+                Assert.Equal("Error", Notices.Title);
+            }
+        }
+
+        private static void assertStartCloses()
+        {
+            Ui.Run(() =>
+            {
+                StartUpForm form = new StartUpForm();
+                form.Show();
+                Assert.False(form.Visible);
+            });
+            Assert.Equal("Error", Notices.Title);
+        }
+    }
+}
