@@ -46,11 +46,14 @@ namespace ModLauncher
         public StartUpForm()
         {
             InitializeComponent();
-            // Must run before the label is set, since the label reads m_miInformation. It also
-            // runs before StartUpForm_Load checks that mods\data.xml exists.
-            fillInformation();
+            // Must run before the label is set, since the label reads m_miInformation. Without
+            // mods\data.xml both are left to StartUpForm_Load, whose check then closes the form.
             m_strLanguage = "";
-            this.lblGameState.Text = "Current Game State: " + m_miInformation.Title.english + " " + m_miInformation.Version;
+            if (File.Exists(m_strOriginDataXMLLocation))
+            {
+                fillInformation();
+                this.lblGameState.Text = "Current Game State: " + m_miInformation.Title.english + " " + m_miInformation.Version;
+            }
         }
 
 
@@ -135,7 +138,7 @@ namespace ModLauncher
                 // "a\\b\\c\\Textures\\Hud" gives origin ".\\mods\\origin\\Textures\\Hud" and
                 // target ".\\Textures\\Hud". With three segments or fewer both stay empty, so the
                 // bare file name is used relative to the working directory.
-                var dirs = strFolder.Split('\\');
+                var dirs = strFolder.Split('\\', '/');
                 for(int i = 3; i < dirs.Length; i++)
                 {
                     String strSpacer = "\\";

@@ -36,6 +36,16 @@ namespace ModLauncher.Tests
             }
         }
 
+        [Fact]
+        public void StartWithoutDataXmlShowsAnErrorAndCloses()
+        {
+            using (GameFolder game = new GameFolder())
+            {
+                File.Delete(game["mods\\data.xml"]);
+                assertStartCloses();
+            }
+        }
+
         [Theory]
         [InlineData("author")]
         [InlineData("version")]
@@ -118,6 +128,24 @@ namespace ModLauncher.Tests
                     form.Close();
                 });
                 Assert.Equal("Error", Notices.Title);
+            }
+        }
+
+        [Fact]
+        public void StartGameStartsTheGameInTheWorkingFolder()
+        {
+            using (GameFolder game = new GameFolder())
+            {
+                Ui.Run(() =>
+                {
+                    StartUpForm form = new StartUpForm();
+                    form.Show();
+                    Ui.Raise(form, "pbStartGame", "Click");
+                });
+                string strLog = game["game.log"];
+                for (int i = 0; i < 100 && !File.Exists(strLog); i++)
+                    System.Threading.Thread.Sleep(100);
+                Assert.Equal(game.Root, File.ReadAllText(strLog).Trim());
             }
         }
 
