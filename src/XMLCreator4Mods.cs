@@ -37,7 +37,12 @@ namespace ModLauncher
             // The file is created before the walk, so data.xml itself is listed as a changed file.
             m_xtwWriter = new XmlTextWriter(m_sStartDir + @"\" + m_sFileName, m_encEncoding);
             configureWriter();
+            // The list sits in files under the root, as in the data.xml that XMLModReader reads.
+            m_xtwWriter.WriteStartElement("modlauncher");
+            m_xtwWriter.WriteStartElement("files");
             createXMLrecursive(m_sStartDir);
+            m_xtwWriter.WriteEndElement();
+            m_xtwWriter.WriteEndElement();
             m_xtwWriter.Flush();
             m_xtwWriter.Close();
         }
