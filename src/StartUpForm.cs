@@ -449,6 +449,12 @@ namespace ModLauncher
             Form1 form = new Form1();
             form.Language = m_strLanguage;
             form.ShowDialog();            
+            // Cancel there ran Application.Exit, which disposed this form too. Mono posts the quit
+            // message to the disposed form, so its loop would run on with no window.
+            if (this.IsDisposed)
+            {
+                Environment.Exit(0);
+            }
             fillInformation();
             this.lblGameState.Text = "Current Game State: " + m_miInformation.Title.english + " " + m_miInformation.Version;
             this.Show();
