@@ -13,6 +13,8 @@ namespace ModLauncher.Tests
         {
             using (GameFolder game = new GameFolder())
             {
+                // The language that the start screen reads is handed to the manage screen.
+                File.WriteAllText(game["config.ini"], "Language = german\n");
                 string strModList = null, strModInformation = null;
                 Ui.Run(() =>
                 {
@@ -40,8 +42,8 @@ namespace ModLauncher.Tests
                     Assert.Equal("Current Game State: Halloween 1.0", Ui.Label(start, "lblGameState"));
                     start.Close();
                 });
-                Assert.Equal("Halloween", strModList);
-                Assert.Equal("Halloween - ZentaVex - 1.0", strModInformation);
+                Assert.Equal("Halloween-Mod", strModList);
+                Assert.Equal("Halloween-Mod - ZentaVex - 1.0", strModInformation);
                 Assert.Equal("Info", Notices.Title);
                 Assert.Equal(File.ReadAllBytes(game["mods\\Halloween\\Textures\\Hud\\SetGame1.tga"]), File.ReadAllBytes(game["Textures\\Hud\\SetGame1.tga"]));
                 Assert.NotEqual(File.ReadAllBytes(game["Textures\\Hud\\SetGame1.tga"]), File.ReadAllBytes(game["mods\\origin\\Textures\\Hud\\SetGame1.tga"]));
@@ -53,8 +55,8 @@ namespace ModLauncher.Tests
                     "; Stand-in for the game's text table: UTF-16, rows of ID, label, text and separator.",
                     "10   \"_MENU_START\"   \"Start\"   |",
                     "11   \"_MENU_QUIT\"   \"Quit\"   |",
-                    "12   \"_MENU_SAVE\"   \"Save the pumpkin\"   |",
-                    "20   \"_HALLOWEEN\"   \"Happy Halloween\"   |",
+                    "12   \"_MENU_SAVE\"   \"Kürbis speichern\"   |",
+                    "20   \"_HALLOWEEN\"   \"Fröhliches Halloween\"   |",
                 }, File.ReadAllLines(game["DB\\Text.dbt"], Encoding.Unicode));
                 Assert.Contains("<location>.\\mods\\Halloween</location>", File.ReadAllText(game["mods\\data.xml"]));
             }

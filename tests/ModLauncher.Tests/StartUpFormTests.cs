@@ -86,11 +86,9 @@ namespace ModLauncher.Tests
         [Fact]
         public void HoverShowsTheOverImageAndLeaveTheStdImage()
         {
-            Color colourStd = Properties.Resources.btnManage_std.GetPixel(0, 0);
-            Color colourOver = Properties.Resources.btnManage_over.GetPixel(0, 0);
-            Assert.NotEqual(colourStd, colourOver);
             using (new GameFolder())
             {
+                int iButtons = 0;
                 Ui.Run(() =>
                 {
                     Form[] aForms = { new StartUpForm(), new Form1() };
@@ -99,16 +97,20 @@ namespace ModLauncher.Tests
                         foreach (Control control in form.Controls)
                         {
                             PictureBox pbButton = control as PictureBox;
-                            if (pbButton == null || pbButton.Size.Height != 46)
+                            if (pbButton == null || pbButton.Name.EndsWith("Logo"))
                                 continue;
+                            iButtons++;
+                            // Each button's placeholder images have a colour of their own.
+                            string strImage = "btn" + pbButton.Name.Substring(2);
                             Ui.Raise(form, pbButton.Name, "MouseHover");
-                            Assert.Equal(colourOver, ((Bitmap)pbButton.Image).GetPixel(0, 0));
+                            Assert.Equal(colour(strImage + "_over"), ((Bitmap)pbButton.Image).GetPixel(0, 0));
                             Ui.Raise(form, pbButton.Name, "MouseLeave");
-                            Assert.Equal(colourStd, ((Bitmap)pbButton.Image).GetPixel(0, 0));
+                            Assert.Equal(colour(strImage + "_std"), ((Bitmap)pbButton.Image).GetPixel(0, 0));
                         }
                         form.Dispose();
                     }
                 });
+                Assert.Equal(9, iButtons);
             }
         }
 
@@ -147,6 +149,11 @@ namespace ModLauncher.Tests
                     System.Threading.Thread.Sleep(100);
                 Assert.Equal(game.Root, File.ReadAllText(strLog).Trim());
             }
+        }
+
+        private static Color colour(string strImage)
+        {
+            return ((Bitmap)Properties.Resources.ResourceManager.GetObject(strImage)).GetPixel(0, 0);
         }
 
         private static void assertStartCloses()
