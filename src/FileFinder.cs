@@ -99,9 +99,9 @@ namespace ModLauncher
                     // Search through the array and check if requested file is present.
                     foreach (string soloFile in arFiles)
                     {
-                        // Case-insensitive containment against the full path, so "a.txt" also
-                        // matches "data.txt".
-                        if (soloFile.ToLower().Contains(strFilename.ToLower()) == true)
+                        // Case-insensitive comparison with the file's own name, so "a.txt" does not
+                        // match "data.txt".
+                        if (Path.GetFileName(soloFile).ToLower() == strFilename.ToLower())
                         {
                             bIsFilePresent = true;
                             return bIsFilePresent;

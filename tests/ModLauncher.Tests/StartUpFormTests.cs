@@ -26,11 +26,15 @@ namespace ModLauncher.Tests
             }
         }
 
-        [Fact]
-        public void StartWithoutARequiredFileShowsAnErrorAndCloses()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void StartWithoutARequiredFileShowsAnErrorAndCloses(bool bKeptUnderAnotherName)
         {
             using (GameFolder game = new GameFolder())
             {
+                if (bKeptUnderAnotherName)
+                    File.Copy(game["Textures\\Hud\\SetGame1.tga"], game["Textures\\Hud\\SetGame1.tga.bak"]);
                 File.Delete(game["Textures\\Hud\\SetGame1.tga"]);
                 assertStartCloses();
             }
