@@ -51,14 +51,15 @@ namespace ModLauncher
 
         }
         /// <summary>
-        /// Appends fresh copies to the processor's list without clearing it. SubmitChanges relies
-        /// on that list's indices matching m_ldrDataRowList.
+        /// Hands fresh copies to a new processor, dropping edits recorded before. SubmitChanges
+        /// relies on that list's indices matching m_ldrDataRowList.
         /// </summary>
         public bool fillDataList()
         {
             isListFilled = fillDataRowList();
             if (isListFilled == true)
             {
+                m_drpProcessor = new DataRowProcessor();
                 copyDataRowList();
                 return true;
             }
@@ -191,6 +192,8 @@ namespace ModLauncher
                 }
                 bSomethingChanged = true;
             }
+            // The file now holds the changes, so it is read anew as the base for further edits.
+            fillDataList();
             return bSomethingChanged;
         }
       

@@ -23,6 +23,25 @@ namespace ModLauncher.Tests
         }
 
         [Fact]
+        public void EditsAfterAReloadOrASubmitMatchTheRowsOfTheFile()
+        {
+            using (GameFolder game = new GameFolder())
+            {
+                TextModificator modificator = new TextModificator();
+                modificator.TextFileName = ".\\DB\\Text.dbt";
+                modificator.fillDataList();
+                modificator.fillDataList();
+                Assert.True(modificator.changeText("12", "_MENU_SAVE", "Saved"));
+                Assert.True(modificator.addText("20", "_NEW", "New row"));
+                Assert.True(modificator.SubmitChanges());
+                Assert.True(modificator.changeText("12", "_MENU_SAVE", "Saved again"));
+                Assert.True(modificator.SubmitChanges());
+                string[] astrLines = File.ReadAllLines(game["DB\\Text.dbt"], Encoding.Unicode);
+                Assert.Equal(new[] { "12   \"_MENU_SAVE\"   \"Saved again\"   |", "20   \"_NEW\"   \"New row\"   |" }, astrLines.Skip(3));
+            }
+        }
+
+        [Fact]
         public void AnAddedRowIsAppendedToTheFileOnce()
         {
             using (GameFolder game = new GameFolder())
