@@ -98,7 +98,7 @@ namespace ModLauncher
         /// </summary>
         private void applyModification(Modification Mod)
         {
-            foreach (FileInformation fileInformation in Mod.FileInformationList ?? new List<FileInformation>())
+            foreach (FileInformation fileInformation in Mod.FileInformationList)
             {
                 // As in resetToOriginal, the place in the game is the path less its first three
                 // segments (".", "mods" and the mod's folder), under "." and under mods\\origin.
@@ -211,6 +211,12 @@ namespace ModLauncher
             if (!xmlOriginChecker.IsStatusOrigin())
             {
                 showNotice("Another mod is active. Reset the game first.", "Warning", FadingMessageBox.FadingMessageBoxIcon.Warning);
+                return;
+            }
+            // A data.xml that could not be read lists no files, and nothing is applied.
+            if (m_lmModifications[lbMods.SelectedIndex].FileInformationList == null)
+            {
+                showNotice("The mod's data.xml could not be read.", "Error", FadingMessageBox.FadingMessageBoxIcon.Error);
                 return;
             }
             applyModification(m_lmModifications[lbMods.SelectedIndex]);

@@ -74,8 +74,8 @@ namespace ModLauncher
             if (Directory.GetFiles(m_strSourcePath).Length > 0)
             {
 
-                // Only top-level files are moved. Any subfolder makes the later Directory.Delete
-                // throw, because it only removes empty folders.
+                // Only top-level files are moved. Subfolders stay where they are, and so does the
+                // source folder that holds them.
                 string[] arFiles = Directory.GetFiles(m_strSourcePath);
                 string strFileName, strDestFile;
 
@@ -84,15 +84,16 @@ namespace ModLauncher
                     strFileName = Path.GetFileName(s);
                     strDestFile = Path.Combine(m_strDestinationPath, strFileName);
                    
-                    // Copy then delete, one file at a time. An existing file of the same name in
-                    // the destination makes Copy throw, leaving earlier files already moved.
-                    File.Copy(s, strDestFile);
+                    // Copy then delete, one file at a time. The moved file replaces one of the same
+                    // name in the destination.
+                    File.Copy(s, strDestFile, true);
                     File.Delete(s);
                 }
 
                 // Runs only after every file was deleted, so the source folder is empty unless it
                 // has subfolders.
-                Directory.Delete(m_strSourcePath);
+                if (Directory.GetDirectories(m_strSourcePath).Length == 0)
+                    Directory.Delete(m_strSourcePath);
 
                 // double check if we got something in the destination path, else return false
                 if (Directory.GetFiles(m_strDestinationPath).Length > 0)
@@ -101,7 +102,8 @@ namespace ModLauncher
                     return false;
             }
             else
-                return false;
+                // nothing to move, which counts as success as a missing source does
+                return true;
       
         }
     }

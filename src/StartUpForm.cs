@@ -128,6 +128,15 @@ namespace ModLauncher
             Modification Mod = new Modification();
             Mod.Information = reader.getModInformation();
             Mod.FileInformationList = reader.getFileList();
+            // A data.xml that could not be read lists no files. Nothing is reset then, so the
+            // backups in the origin folder stay.
+            if (Mod.FileInformationList == null)
+            {
+                String strMessageText = "The mod's data.xml could not be read. Nothing was reset.";
+                IFadingMessageBox fMB = new FadingMessageBox();
+                fMB.ShowAndFade(strMessageText, "Error", m_dFadingTime, FadingMessageBox.FadingMessageBoxIcon.Error);
+                return;
+            }
             foreach(FileInformation fileInformation in Mod.FileInformationList)
             {
                 String strFileName = Path.GetFileName(fileInformation.FilePath);

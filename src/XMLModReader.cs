@@ -135,8 +135,9 @@ namespace ModLauncher
                 }
                 catch (XmlException Ex)
                 {
-                    // Entries read before the error are kept.
+                    // Entries read before the error are dropped, so getFileList returns null.
                     Console.WriteLine(Ex.Message);
+                    m_lfiInformation.Clear();
                     xReader.Dispose();
                 }
 

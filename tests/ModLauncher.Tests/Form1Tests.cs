@@ -63,27 +63,32 @@ namespace ModLauncher.Tests
         }
 
         [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void ApplyRefusesWithoutASelectionOrWhileAnotherModIsActive(bool bAnotherModActive)
+        [InlineData("no selection", "Warning")]
+        [InlineData("another mod active", "Warning")]
+        [InlineData("data.xml cut short", "Error")]
+        public void ApplyRefusesWithoutASelectionWhileAnotherModIsActiveOrWithABrokenDataXml(string strCase, string strNotice)
         {
             using (GameFolder game = new GameFolder())
             {
-                if (bAnotherModActive)
+                if (strCase == "another mod active")
                 {
                     File.WriteAllText(game["mods\\data.xml"], File.ReadAllText(game["mods\\data.xml"]).Replace("<version>4.2</version>", "<version>0.9</version>"));
+                }
+                else if (strCase == "data.xml cut short")
+                {
+                    game.CutAfterFirstFile("mods\\Halloween\\data.xml");
                 }
                 var before = game.Snapshot();
                 Ui.Run(() =>
                 {
                     Form1 manage = new Form1();
                     manage.Show();
-                    if (bAnotherModActive)
+                    if (strCase != "no selection")
                         Ui.Find<ListBox>(manage, "lbMods").SelectedIndex = 0;
                     Ui.Raise(manage, "pbApply", "Click");
                     manage.Close();
                 });
-                Assert.Equal("Warning", Notices.Title);
+                Assert.Equal(strNotice, Notices.Title);
                 Assert.Equal(before, game.Snapshot());
             }
         }

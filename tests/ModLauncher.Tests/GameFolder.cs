@@ -45,6 +45,15 @@ namespace ModLauncher.Tests
                 .ToDictionary(f => f.Substring(Root.Length), f => Convert.ToBase64String(File.ReadAllBytes(f)));
         }
 
+        /// <summary>
+        /// Cuts a data.xml off after its first file element, as an interrupted copy leaves it.
+        /// </summary>
+        public void CutAfterFirstFile(string strRelativePath)
+        {
+            string strText = File.ReadAllText(this[strRelativePath]);
+            File.WriteAllText(this[strRelativePath], strText.Substring(0, strText.IndexOf("</file>") + "</file>".Length));
+        }
+
         public void Dispose()
         {
             Environment.CurrentDirectory = m_strPreviousDirectory;

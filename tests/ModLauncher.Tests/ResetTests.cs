@@ -5,19 +5,28 @@ namespace ModLauncher.Tests
 {
     public class ResetTests
     {
-        [Fact]
-        public void ResetUndoesTheAppliedMod()
+        [Theory]
+        [InlineData("")]
+        [InlineData("the mod's folder holds its savegame again")]
+        [InlineData("savegames has a subfolder")]
+        public void ResetUndoesTheAppliedMod(string strCase)
         {
             using (GameFolder game = new GameFolder())
             {
+                if (strCase == "savegames has a subfolder")
+                {
+                    Directory.CreateDirectory(game["savegames\\autosave"]);
+                    File.WriteAllText(game["savegames\\autosave\\auto.sav"], "autosave");
+                }
                 var before = game.Snapshot();
+                applyTheMod();
+                if (strCase == "the mod's folder holds its savegame again")
+                {
+                    Directory.CreateDirectory(game["mods\\Halloween\\savegames"]);
+                    File.Copy(game["savegames\\halloween.sav"], game["mods\\Halloween\\savegames\\halloween.sav"]);
+                }
                 Ui.Run(() =>
                 {
-                    Form1 manage = new Form1();
-                    manage.Show();
-                    Ui.Find<System.Windows.Forms.ListBox>(manage, "lbMods").SelectedIndex = 0;
-                    Ui.Raise(manage, "pbApply", "Click");
-                    manage.Close();
                     StartUpForm start = new StartUpForm();
                     start.Show();
                     Assert.Equal("Current Game State: Halloween 1.0", Ui.Label(start, "lblGameState"));
@@ -37,6 +46,28 @@ namespace ModLauncher.Tests
                 checker.FileName = ".\\mods\\data.xml";
                 Assert.True(checker.IsStatusOrigin());
                 Assert.Contains("<location>.\\mods</location>", File.ReadAllText(game["mods\\data.xml"]));
+            }
+        }
+
+        [Fact]
+        public void ResetWithAModDataXmlCutShortShowsAnErrorAndChangesNothing()
+        {
+            using (GameFolder game = new GameFolder())
+            {
+                applyTheMod();
+                game.CutAfterFirstFile("mods\\Halloween\\data.xml");
+                Notices.Clear();
+                var before = game.Snapshot();
+                Ui.Run(() =>
+                {
+                    StartUpForm start = new StartUpForm();
+                    start.Show();
+                    Ui.Raise(start, "pbReset", "Click");
+                    Assert.Equal("Current Game State: Halloween 1.0", Ui.Label(start, "lblGameState"));
+                    start.Close();
+                });
+                Assert.Equal("Error", Notices.Title);
+                Assert.Equal(before, game.Snapshot());
             }
         }
 
@@ -64,6 +95,21 @@ namespace ModLauncher.Tests
                 Assert.Equal(before, game.Snapshot());
                 Assert.Empty(Directory.GetFileSystemEntries(game["mods\\origin"]));
             }
+        }
+
+        /// <summary>
+        /// Applies the first mod on the manage screen, as a user does before a reset.
+        /// </summary>
+        private static void applyTheMod()
+        {
+            Ui.Run(() =>
+            {
+                Form1 manage = new Form1();
+                manage.Show();
+                Ui.Find<System.Windows.Forms.ListBox>(manage, "lbMods").SelectedIndex = 0;
+                Ui.Raise(manage, "pbApply", "Click");
+                manage.Close();
+            });
         }
     }
 }
