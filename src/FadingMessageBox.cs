@@ -83,9 +83,10 @@ namespace ModLauncher
         /// <param name="timeToFade">The MessageBox will be shown for so many seconds before fading starts.</param>
         void IFadingMessageBox.ShowAndFade(String message, String title, double timeToFade)
         {
-            // Only the flag guards this; it is set by the worker thread itself once it runs.
+            // Only the flag guards this; it is set before the worker thread starts.
             if (isAlive == false)
             {
+                isAlive = true;
                 Message = message;
                 Title = title;
                 FadingTime = timeToFade;
@@ -110,6 +111,7 @@ namespace ModLauncher
 
             if (isAlive == false)
             {
+                isAlive = true;
                 Message = message;
                 Title = title;
                 FadingTime = timeToFade;

@@ -355,8 +355,8 @@ namespace ModLauncher
                     String strPathToXMLData = Path.Combine(m_strModDirectory, m_strOriginXMLFile) + " has not enough information. Cancelling Mod Launcher...";
                     IFadingMessageBox fMB = new FadingMessageBox();
                     fMB.ShowAndFade(strPathToXMLData, "Error", m_dFadingTime, FadingMessageBox.FadingMessageBoxIcon.Error);
-                    // Close() does not end this method, so the language lookup below still runs.
                     Close();
+                    return;
                 }
             }
             else
@@ -365,8 +365,9 @@ namespace ModLauncher
                 IFadingMessageBox fMB = new FadingMessageBox();
                 fMB.ShowAndFade(strErrorMessageText, "Error", m_dFadingTime, FadingMessageBox.FadingMessageBoxIcon.Error);
                 Close();
+                return;
             }
-            // Runs in every case, including after either Close() above.
+            // Runs only when both checks pass.
             m_strLanguage = getLanguageFromConfig();
         }
 

@@ -83,9 +83,9 @@ namespace ModLauncher
                 }
                 catch (System.Xml.XmlException Ex)
                 {
-                    // After malformed XML, the result still comes from the counts gathered before
-                    // the error.
+                    // Malformed XML fails the check, whatever was counted before the error.
                     System.Windows.Forms.MessageBox.Show(Ex.StackTrace);
+                    m_iTextErrorCounter++;
                 }
             }
 

@@ -118,10 +118,11 @@ namespace ModLauncher
                             {
                                 tmpRow.Label =  tmpNode.InnerText;
                             }
-                            else if (tmpNode.Name.ToLower() == "text")
+                            else if (tmpNode.Name.ToLower() == "text" && tmpNode.Attributes.Count > 0)
                             {
                                 // The language is taken from the first attribute, whatever its
-                                // name. A repeated language within one entry makes Add throw.
+                                // name; a text without one is skipped. A repeated language within
+                                // one entry makes Add throw.
                                 XmlAttribute tmpAttr = (XmlAttribute)tmpNode.Attributes[0];
                                 dTextElements.Add(tmpAttr.Value, tmpNode.InnerText);
                             }
