@@ -142,7 +142,7 @@ namespace ModLauncher
                 String strFileName = Path.GetFileName(fileInformation.FilePath);
                 String strFolder = Path.GetDirectoryName(fileInformation.FilePath);
                 String strOriginFolder = "";
-                String strBackupFolder = "";
+                String strGameFolder = "";
                 // Drops the first three path segments and rebases the rest. For example, directory
                 // "a\\b\\c\\Textures\\Hud" gives origin ".\\mods\\origin\\Textures\\Hud" and
                 // target ".\\Textures\\Hud". With three segments or fewer both stay empty, so the
@@ -154,10 +154,10 @@ namespace ModLauncher
                     if(i == 3)
                     {
                         strOriginFolder = m_strOriginBaseDirectory;
-                        strBackupFolder = ".";
+                        strGameFolder = ".";
                     }
                     strOriginFolder +=  strSpacer + dirs[i];
-                    strBackupFolder += strSpacer + dirs[i];
+                    strGameFolder += strSpacer + dirs[i];
                 }
 
                 // "changed" files get the backed-up copy back, overwriting the mod's version. A
@@ -165,7 +165,7 @@ namespace ModLauncher
                 if(fileInformation.FileStatus == "changed")
                 {
                     String strOriginPathToFile = Path.Combine(strOriginFolder, strFileName);
-                    String strPathToFile = Path.Combine(strBackupFolder, strFileName);
+                    String strPathToFile = Path.Combine(strGameFolder, strFileName);
                     bool overwrite = true;
                     if (File.Exists(strOriginPathToFile))
                     {
@@ -182,7 +182,7 @@ namespace ModLauncher
                 {
                     // Files the mod added have no backup, so they are deleted from the game
                     // folder. Any other status is left alone.
-                    String strPathToFile = Path.Combine(strBackupFolder, strFileName);
+                    String strPathToFile = Path.Combine(strGameFolder, strFileName);
                     if(File.Exists(strPathToFile))
                     {
                         File.Delete(strPathToFile);
@@ -209,18 +209,17 @@ namespace ModLauncher
                 IFadingMessageBox fMB = new FadingMessageBox();
                 fMB.ShowAndFade(strMessageText, "Error", m_dFadingTime, FadingMessageBox.FadingMessageBoxIcon.Error);
             }
-            // Text.dbt is copied from mods\origin\DB into .\\DB when present. strOriginFilePath is
-            // the source and strBackupFilePath the target.
-            String strBackupDirectory = ".\\mods\\origin\\DB";
-            String strOriginDirectory = ".\\DB";
+            // Text.dbt is copied from mods\origin\DB into .\\DB when present.
+            String strOriginDirectory = ".\\mods\\origin\\DB";
+            String strGameDirectory = ".\\DB";
             String strTextFileName = "Text.dbt";
-            String strOriginFilePath = Path.Combine(strBackupDirectory, strTextFileName);
-            String strBackupFilePath = Path.Combine(strOriginDirectory, strTextFileName);
-            if(Directory.Exists(strBackupDirectory))
+            String strOriginFilePath = Path.Combine(strOriginDirectory, strTextFileName);
+            String strGameFilePath = Path.Combine(strGameDirectory, strTextFileName);
+            if(Directory.Exists(strOriginDirectory))
             {
                 if(File.Exists(strOriginFilePath))
                 {
-                    File.Copy(strOriginFilePath, strBackupFilePath,  true);
+                    File.Copy(strOriginFilePath, strGameFilePath,  true);
                 }
             }
             // Must come after every restore above, since they all read from this folder.
@@ -352,9 +351,9 @@ namespace ModLauncher
             {
                 if(areInformationComplete() == false)
                 {
-                    String strPathToXMLData = Path.Combine(m_strModDirectory, m_strOriginXMLFile) + " has not enough information. Cancelling Mod Launcher...";
+                    String strMessageText = Path.Combine(m_strModDirectory, m_strOriginXMLFile) + " has not enough information. Cancelling Mod Launcher...";
                     IFadingMessageBox fMB = new FadingMessageBox();
-                    fMB.ShowAndFade(strPathToXMLData, "Error", m_dFadingTime, FadingMessageBox.FadingMessageBoxIcon.Error);
+                    fMB.ShowAndFade(strMessageText, "Error", m_dFadingTime, FadingMessageBox.FadingMessageBoxIcon.Error);
                     Close();
                     return;
                 }
@@ -536,11 +535,11 @@ namespace ModLauncher
 
         private void pbCredits_Click(object sender, EventArgs e)
         {
-            String strPathToManual = ".\\mods\\credits.html";
-            if (System.IO.File.Exists(strPathToManual))
+            String strPathToCredits = ".\\mods\\credits.html";
+            if (System.IO.File.Exists(strPathToCredits))
             {
                 ProcessStartInfo proc = new ProcessStartInfo();
-                proc.FileName = strPathToManual;
+                proc.FileName = strPathToCredits;
                 Process.Start(proc);
             }
             else
