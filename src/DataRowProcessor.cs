@@ -65,7 +65,7 @@ namespace ModLauncher
             {
                 var varLinqQuerry = m_ldrDataRowList.Select((Value, Index) => new { Value, Index }).Single(x => x.Value.ID == strID);
 
-                iRowIndex = (int)(varLinqQuerry.Index);
+                iRowIndex = varLinqQuerry.Index;
             }
             catch (InvalidOperationException)
             {

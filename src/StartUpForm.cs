@@ -115,13 +115,10 @@ namespace ModLauncher
             // The first read of mods\data.xml only finds the active mod's location. The second
             // reader loads that mod's own data.xml with its file list.
             XMLModReader reader = new XMLModReader();
-            ModInformation Information = new ModInformation();
             String strLocation = "";
             reader.XMLFilename = m_strOriginDataXMLLocation;
             reader.generateFileList();
-            reader.getModInformation();
             strLocation = reader.getLocation();
-            reader = null;
             reader = new XMLModReader();
             reader.XMLFilename = Path.Combine(strLocation, "data.xml");
             reader.generateFileList();

@@ -52,14 +52,12 @@ namespace ModLauncher
                                     m_iElementCounter++;
                                     // ReadString returns the element's text, and an empty element
                                     // counts as an error.
-                                    String tmpStr = xtrReader.ReadString();
-                                    if (tmpStr.Length <= 0)
+                                    if (xtrReader.ReadString().Length <= 0)
                                         m_iTextErrorCounter++;
                                     break;
                                 case "version":
                                     m_iElementCounter++;
-                                    tmpStr = xtrReader.ReadString();
-                                    if (tmpStr.Length <= 0)
+                                    if (xtrReader.ReadString().Length <= 0)
                                         m_iTextErrorCounter++;
                                     break;
                                 case "title":
@@ -71,8 +69,7 @@ namespace ModLauncher
                                     break;
                                 case "location":
                                     m_iElementCounter++;
-                                    tmpStr = xtrReader.ReadString();
-                                    if (tmpStr.Length <= 0)
+                                    if (xtrReader.ReadString().Length <= 0)
                                         m_iTextErrorCounter++;
                                     break;
                             }

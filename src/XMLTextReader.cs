@@ -123,7 +123,7 @@ namespace ModLauncher
                                 // The language is taken from the first attribute, whatever its
                                 // name; a text without one is skipped. A repeated language within
                                 // one entry makes Add throw.
-                                XmlAttribute tmpAttr = (XmlAttribute)tmpNode.Attributes[0];
+                                XmlAttribute tmpAttr = tmpNode.Attributes[0];
                                 dTextElements.Add(tmpAttr.Value, tmpNode.InnerText);
                             }
                             else if (tmpNode.Name.ToLower() == "state")
@@ -139,15 +139,12 @@ namespace ModLauncher
                         // submitTextChange passes on.
                         tmpRow.TextGerman = getLanguageText(ref dTextElements);
                         submitTextChange(ref tmpRow, isChanged);
-
-                        tmpRow = null;
                     }
                     // Changes are submitted once, after all entries, and only when textlist has
                     // children.
                     m_tmModificator.SubmitChanges();
                 }
             }
-            docTextxml = null;
         }
 
         /// <summary>
