@@ -7,7 +7,7 @@ using System.Linq;
 namespace ModLauncher
 {
     /// <summary>
-    /// Modifies text.pak
+    /// Modifies Text.dbt
     /// </summary>
     class XMLTextReader
     {
@@ -16,7 +16,7 @@ namespace ModLauncher
         private TextModificator m_tmModificator;
 
         /// <summary>
-        /// Gets/Sets XML file for text.pak changes
+        /// Gets/Sets XML file for Text.dbt changes
         /// </summary>
         public string XMLFile
         {
@@ -34,7 +34,7 @@ namespace ModLauncher
         }
 
         /// <summary>
-        /// Gets/Sets text.pak location
+        /// Gets/Sets Text.dbt location
         /// </summary>
         public string TextFileLocation
         {
