@@ -63,9 +63,9 @@ namespace ModLauncher
 
             try
             {
-                var varLinqQuerry = m_ldrDataRowList.Select((Value, Index) => new { Value, Index }).Single(x => x.Value.ID == strID);
+                var varIndexedRow = m_ldrDataRowList.Select((Value, Index) => new { Value, Index }).Single(x => x.Value.ID == strID);
 
-                iRowIndex = varLinqQuerry.Index;
+                iRowIndex = varIndexedRow.Index;
             }
             catch (InvalidOperationException)
             {

@@ -173,10 +173,10 @@ namespace ModLauncher
                 String strOriginalContent = getOriginalFileContent();
                 List<int> theReplacedRowsIndices = m_drpProcessor.ReplacedRowsIndices;
                 List<Datarow> theChangedRows = m_drpProcessor.DataRowList;
-                foreach (int replacedIndices in theReplacedRowsIndices)
+                foreach (int iReplacedIndex in theReplacedRowsIndices)
                 {
                     // Each replacement works on the result of the previous one.
-                    strOriginalContent = changeContent(strOriginalContent, m_ldrDataRowList[replacedIndices], theChangedRows[replacedIndices]);
+                    strOriginalContent = changeContent(strOriginalContent, m_ldrDataRowList[iReplacedIndex], theChangedRows[iReplacedIndex]);
                 }
                 writeChanges(strOriginalContent);
                 bSomethingChanged = true;
@@ -185,9 +185,9 @@ namespace ModLauncher
             {
                 List<int> theAddedRowsIndices = m_drpProcessor.AddedRowsIndices;
                 List<Datarow> theNewRows = m_drpProcessor.DataRowList;
-                foreach (int addedIndices in theAddedRowsIndices)
+                foreach (int iAddedIndex in theAddedRowsIndices)
                 {
-                    String strNewRow = buildStringRow(theNewRows[addedIndices], false);
+                    String strNewRow = buildStringRow(theNewRows[iAddedIndex], false);
                     addRowsToFile(strNewRow);
                 }
                 bSomethingChanged = true;

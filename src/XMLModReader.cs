@@ -108,20 +108,20 @@ namespace ModLauncher
                                 case "title":
                                     // Every title element replaces the previous Title. A language
                                     // whose attribute is absent stays null.
-                                    Titles m_Titles = new Titles();
+                                    Titles tTitles = new Titles();
                                     if (xReader.HasAttributes)
                                     {
                                         // MoveToAttribute positions on the attribute, and
                                         // ReadAttributeValue moves to its text node, so Value
                                         // holds the attribute text.
                                         if (xReader.MoveToAttribute("english") && xReader.ReadAttributeValue())
-                                            m_Titles.english = xReader.Value;
+                                            tTitles.english = xReader.Value;
                                         if (xReader.MoveToAttribute("german") && xReader.ReadAttributeValue())
-                                            m_Titles.german = xReader.Value;
+                                            tTitles.german = xReader.Value;
                                         if (xReader.MoveToAttribute("french") && xReader.ReadAttributeValue())
-                                            m_Titles.french = xReader.Value;
+                                            tTitles.french = xReader.Value;
                                     }
-                                    m_miInformation.Title = m_Titles;
+                                    m_miInformation.Title = tTitles;
                                     break;
                                 case "location":
                                     // The location is kept apart from ModInformation and is

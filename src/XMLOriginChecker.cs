@@ -42,10 +42,10 @@ namespace ModLauncher
         /// A field whose element is absent keeps the value a new DataInformation has. On malformed
         /// XML, whatever was read before the error is returned.
         /// </summary>
-        private DataInformation FillDataInformation(string FileName)
+        private DataInformation FillDataInformation(string strFileName)
         {
             DataInformation tmpDi = new DataInformation();
-            using (XmlTextReader xReader = new XmlTextReader(FileName))
+            using (XmlTextReader xReader = new XmlTextReader(strFileName))
             {
                 xReader.XmlResolver = null;
                 try
